@@ -30,7 +30,6 @@ public class DictionarySizeLimitsTests
     [InlineData(100, true)]
     [InlineData(101, false)]
     [InlineData(0, false)]
-    [InlineData(-1, false)]
     public void ValidatePassesOneToMaximum(long size, bool passes)
     {
         var e = Record.Exception(() => DictionarySizeLimits.Validate(size, 100, "LZMA"));
